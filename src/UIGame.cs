@@ -35,7 +35,7 @@ public class UIGame : UIBase {
 	public void SetGame(Game game) {
 		this.game = game;
 		OnRefreshText();
-		if(game.CurMode == 0) {
+		if(game.CurMode == UILevelMap.ChapterMode.Normal) {
 			textChapter.color = new Color(0.42352942f, 0.8745098f, 0.3882353f);
 		} else {
 			textChapter.color = new Color(0.08627451f, 0.73333335f, 0.9254902f);
