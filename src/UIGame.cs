@@ -29,7 +29,7 @@ public class UIGame : UIBase {
 
 	protected override void Start() {
 		base.Start();
-		Localization.Instance.LocaleChanged += new EventHandler<LocaleChangedEventArgs>(OnRefreshText);
+		Localization.Instance.LocaleChanged += OnRefreshText;
 	}
 
 	public void SetGame(Game game) {
@@ -66,7 +66,7 @@ public class UIGame : UIBase {
 
 	public void OnClickBtnRestart() {
 		if(game.CurStep > 0 && CheckAds(0.4f, false)) {
-			PlayAds(new AdsCallback(DoRestart));
+			PlayAds(DoRestart);
 			return;
 		}
 		DoRestart();
@@ -92,7 +92,7 @@ public class UIGame : UIBase {
 
 	public void OnClickBtnNextLevel() {
 		if(CheckAds(1f, false)) {
-			PlayAds(new AdsCallback(DoNextLevel));
+			PlayAds(DoNextLevel);
 		} else {
 			DoNextLevel();
 		}
@@ -117,7 +117,7 @@ public class UIGame : UIBase {
 
 	public virtual void OnClickBtnReturn() {
 		if(game.CurStep > 0 && CheckAds(0.5f, false)) {
-			PlayAds(new AdsCallback(DoReturn));
+			PlayAds(DoReturn);
 		} else {
 			DoReturn();
 		}
@@ -163,7 +163,7 @@ public class UIGame : UIBase {
 			UnityEngine.Analytics.AnalyticsEvent.AdOffer(false, UnityEngine.Analytics.AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
 			if(UnityEngine.Advertisements.Advertisement.isInitialized && UnityEngine.Advertisements.Advertisement.IsReady(Main.AdsPlacementIDs)) {
 				UnityEngine.Advertisements.ShowOptions so = new UnityEngine.Advertisements.ShowOptions();
-				so.resultCallback = new Action<UnityEngine.Advertisements.ShowResult>(HandleShowAdsResult);
+				so.resultCallback = HandleShowAdsResult;
 				UnityEngine.Advertisements.Advertisement.Show(Main.AdsPlacementIDs, so);
 				UnityEngine.Analytics.AnalyticsEvent.AdStart(false, UnityEngine.Analytics.AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
 			} else {
@@ -221,7 +221,7 @@ public class UIGame : UIBase {
 			UITopBar.Instance.ShowBtnInBattle(false);
 		}
 		// A new delegate from the same method and target removes the handler added in Start.
-		Localization.Instance.LocaleChanged -= new EventHandler<LocaleChangedEventArgs>(OnRefreshText);
+		Localization.Instance.LocaleChanged -= OnRefreshText;
 		base.OnDestroy();
 	}
 }
