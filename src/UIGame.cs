@@ -4,6 +4,7 @@ using GameToolkit.Localization;
 using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.Analytics;
 using UnityEngine.UI;
 
 /// <summary>
@@ -160,22 +161,22 @@ public class UIGame : UIBase {
 		} else {
 			// The callback is stored so HandleShowAdsResult can run it when the ad ends.
 			this.adsCallback = adsCallback;
-			UnityEngine.Analytics.AnalyticsEvent.AdOffer(false, UnityEngine.Analytics.AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
-			if(UnityEngine.Advertisements.Advertisement.isInitialized && UnityEngine.Advertisements.Advertisement.IsReady(Main.AdsPlacementIDs)) {
-				UnityEngine.Advertisements.ShowOptions so = new UnityEngine.Advertisements.ShowOptions();
+			AnalyticsEvent.AdOffer(false, AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
+			if(Advertisement.isInitialized && Advertisement.IsReady(Main.AdsPlacementIDs)) {
+				ShowOptions so = new ShowOptions();
 				so.resultCallback = HandleShowAdsResult;
-				UnityEngine.Advertisements.Advertisement.Show(Main.AdsPlacementIDs, so);
-				UnityEngine.Analytics.AnalyticsEvent.AdStart(false, UnityEngine.Analytics.AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
+				Advertisement.Show(Main.AdsPlacementIDs, so);
+				AnalyticsEvent.AdStart(false, AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
 			} else {
 				// If ads are not ready, the action runs at once so the button still works, and any
 				// error tip is shown afterwards.
 				adsCallback.Invoke();
-				if(!UnityEngine.Advertisements.Advertisement.isInitialized) {
+				if(!Advertisement.isInitialized) {
 					string s = "ads not initialized:AdsGameIDs(" + Main.AdsGameIDs;
 					Debug.LogError(s);
 					UIManager.OpenUI(UIType.Tip, CanvasType.TopUI, s);
 				}
-				if(!UnityEngine.Advertisements.Advertisement.IsReady(Main.AdsPlacementIDs)) {
+				if(!Advertisement.IsReady(Main.AdsPlacementIDs)) {
 					string s2 = "ads not IsReady:AdsPlacementIDs(" + Main.AdsPlacementIDs;
 					Debug.LogError(s2);
 					UIManager.OpenUI(UIType.Tip, CanvasType.TopUI, s2);
@@ -184,18 +185,18 @@ public class UIGame : UIBase {
 		}
 	}
 
-	private void HandleShowAdsResult(UnityEngine.Advertisements.ShowResult result) {
+	private void HandleShowAdsResult(ShowResult result) {
 		// The action runs for every result, including skipped and failed ads.
 		adsCallback.Invoke();
 		switch(result) {
-			case UnityEngine.Advertisements.ShowResult.Finished:
-				UnityEngine.Analytics.AnalyticsEvent.AdComplete(false, UnityEngine.Analytics.AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
+			case ShowResult.Finished:
+				AnalyticsEvent.AdComplete(false, AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
 				Debug.Log("Video completed.");
 				break;
-			case UnityEngine.Advertisements.ShowResult.Skipped:
+			case ShowResult.Skipped:
 				Debug.Log("Video skipped");
 				break;
-			case UnityEngine.Advertisements.ShowResult.Failed:
+			case ShowResult.Failed:
 				Debug.LogError("Video failed to show.");
 				break;
 		}
