@@ -163,9 +163,9 @@ public class UIGame : UIBase {
 			this.adsCallback = adsCallback;
 			AnalyticsEvent.AdOffer(false, AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
 			if(Advertisement.isInitialized && Advertisement.IsReady(Main.AdsPlacementIDs)) {
-				ShowOptions so = new ShowOptions();
-				so.resultCallback = HandleShowAdsResult;
-				Advertisement.Show(Main.AdsPlacementIDs, so);
+				ShowOptions options = new ShowOptions();
+				options.resultCallback = HandleShowAdsResult;
+				Advertisement.Show(Main.AdsPlacementIDs, options);
 				AnalyticsEvent.AdStart(false, AdvertisingNetwork.UnityAds, Main.AdsPlacementIDs);
 			} else {
 				// If ads are not ready, the action runs at once so the button still works, and any
